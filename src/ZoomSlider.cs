@@ -83,8 +83,9 @@ namespace ZoomSliderVSX
         {
             if (!_isDisposed)
             {
-                // Dispose only marks the margin; the LayoutChanged handler stays attached, and
-                // later member access throws ObjectDisposedException.
+                // Detaches from the view so it no longer updates or holds this margin; later
+                // member access throws ObjectDisposedException.
+                _textView.LayoutChanged -= OnLayoutChanged;
                 GC.SuppressFinalize(this);
                 _isDisposed = true;
             }
