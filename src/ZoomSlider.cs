@@ -76,7 +76,7 @@ namespace ZoomSliderVSX
         public ITextViewMargin GetTextViewMargin(string marginName)
         {
             // Only this margin's own name resolves to it; any other name returns null.
-            return (marginName == ZoomSlider.MarginName) ? (IWpfTextViewMargin)this : null;
+            return (marginName == ZoomSlider.MarginName) ? this : null;
         }
 
         public void Dispose()
